@@ -1,0 +1,50 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class BrakeBt : MonoBehaviour
+{
+	public int brake;
+
+	/// <summary>
+	/// brake is cleared every frame and set again only while pressed, so it reads 1 just as long as
+	/// the button is held.
+	/// </summary>
+	public virtual void Update()
+	{
+		brake = 0;
+		Color color = ((Component)this).guiTexture.color;
+		color.a = 0.2f;
+		((Component)this).guiTexture.color = color;
+		// On Android and iPhone only touches count, in any phase, so a held finger keeps braking;
+		// elsewhere a held left mouse button does.
+		if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
+		{
+			int i = 0;
+			Touch[] touches = Input.touches;
+			int count = touches.Length;
+			while (i < count)
+			{
+				if (((GUIElement)((Component)this).guiTexture).HitTest((Vector3)touches[i].position))
+				{
+					Color touchColor = ((Component)this).guiTexture.color;
+					touchColor.a = 0.35f;
+					((Component)this).guiTexture.color = touchColor;
+					brake = 1;
+				}
+				i++;
+			}
+		}
+		else if (Input.GetMouseButton(0) && ((GUIElement)((Component)this).guiTexture).HitTest(Input.mousePosition))
+		{
+			Color pressedColor = ((Component)this).guiTexture.color;
+			pressedColor.a = 0.35f;
+			((Component)this).guiTexture.color = pressedColor;
+			brake = 1;
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,54 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class BtCamPan : MonoBehaviour
+{
+	public string direction;
+
+	public ScreenCamSwitcher camScript;
+
+	public virtual void Start()
+	{
+	}
+
+	/// <summary>
+	/// Base alpha is 0.2 and a press raises it to 0.35 for that frame only.
+	/// </summary>
+	public virtual void Update()
+	{
+		Color color = ((Component)this).guiTexture.color;
+		color.a = 0.2f;
+		((Component)this).guiTexture.color = color;
+		// Touches call switchTo every frame they are held, while the mouse calls it only on the
+		// press frame.
+		if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
+		{
+			int i = 0;
+			Touch[] touches = Input.touches;
+			int count = touches.Length;
+			while (i < count)
+			{
+				if (((GUIElement)((Component)this).guiTexture).HitTest((Vector3)touches[i].position))
+				{
+					Color touchColor = ((Component)this).guiTexture.color;
+					touchColor.a = 0.35f;
+					((Component)this).guiTexture.color = touchColor;
+					camScript.switchTo(direction);
+				}
+				i++;
+			}
+		}
+		else if (Input.GetMouseButtonDown(0) && ((GUIElement)((Component)this).guiTexture).HitTest(Input.mousePosition))
+		{
+			Color pressedColor = ((Component)this).guiTexture.color;
+			pressedColor.a = 0.35f;
+			((Component)this).guiTexture.color = pressedColor;
+			camScript.switchTo(direction);
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,97 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class cameraController : MonoBehaviour
+{
+	public Transform target;
+
+	private bool orbit;
+
+	public float distance;
+
+	private float maxDistance;
+
+	public float height;
+
+	public float heightDamping;
+
+	public float rotationDamping;
+
+	public float positionDamping;
+
+	public float xSpeed;
+
+	public float ySpeed;
+
+	public int yMinLimit;
+
+	public int yMaxLimit;
+
+	private float x;
+
+	private float y;
+
+	public carMotor carScript;
+
+	public cameraController()
+	{
+		distance = (float)10;
+		height = (float)5;
+		heightDamping = 0.5f;
+		rotationDamping = (float)3;
+		positionDamping = (float)1;
+		xSpeed = (float)250;
+		ySpeed = (float)120;
+		yMinLimit = -20;
+		yMaxLimit = 80;
+	}
+
+	public virtual void Start()
+	{
+		Vector3 angles = transform.eulerAngles;
+		x = angles.y;
+		y = angles.x;
+		maxDistance = distance;
+	}
+
+	public virtual void LateUpdate()
+	{
+		// Trailing distance grows with speed: carSpeed 20 with distance 10 gives 20.
+		float num = carScript.carSpeed / 2f + distance;
+		float y = target.eulerAngles.y;
+		float num2 = target.position.y + height;
+		float y2 = transform.eulerAngles.y;
+		float num3 = transform.position.y;
+		// Only yaw follows the car; at rotationDamping 3 and 60 fps each frame closes about 5% of
+		// the gap.
+		y2 = Mathf.LerpAngle(y2, y, rotationDamping * Time.deltaTime);
+		num3 = Mathf.Lerp(num3, num2, heightDamping * Time.deltaTime);
+		Quaternion rotation = Quaternion.Euler((float)0, y2, (float)0);
+		transform.position = target.position;
+		// Pulled back along a yaw-only rotation, so car pitch or roll never tilts the offset.
+		transform.position = transform.position - rotation * Vector3.forward * num;
+		Vector3 position = transform.position;
+		// Height is replaced after the horizontal placement so it lags separately from heading.
+		position.y = num3;
+		transform.position = position;
+		// Must come last, after the final position is set.
+		transform.LookAt(target);
+	}
+
+	/// <summary>
+	/// Wraps by at most one turn before clamping: -370 becomes -10.
+	/// </summary>
+	public static float ClampAngle(float angle, float min, float max)
+	{
+		if (!(angle >= (float)-360))
+		{
+			angle = angle + (float)360;
+		}
+		if (!(angle <= (float)360))
+		{
+			angle = angle - (float)360;
+		}
+		return Mathf.Clamp(angle, min, max);
+	}
+}
