@@ -52,7 +52,7 @@ public class LevelBT : MonoBehaviour {
 							else
 							{
 								GameManager.levelCount = UnityBuiltins.parseInt(hit.collider.gameObject.name);
-								Debug.Log(RuntimeServices.op_Addition(string.Empty, GameManager.score[UnityBuiltins.parseInt(hit.collider.gameObject.name)]));
+								Debug.Log(RuntimeServices.op_Addition(string.Empty, GameManager.score[UnityBuiltins.parseInt(hit.collider.gameObject.name) - 1]));
 							}
 					}
 				}

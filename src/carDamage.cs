@@ -38,12 +38,12 @@ public class carDamage : MonoBehaviour
 			int length = coll.contacts.Length;
 			while (num < length)
 			{
-				Vector3 point = coll.contacts[0].point;
+				Vector3 point = coll.contacts[num].point;
 				Vector3 relativeVelocity = coll.relativeVelocity;
 				Vector3 vector3 = transform.position - point;
 				// Relative speed times the cosine between contact normal and car direction; 25
 				// head-on over maxCollPower 50 gives 0.5.
-				float single = relativeVelocity.magnitude * Vector3.Dot(coll.contacts[0].normal, vector3.normalized);
+				float single = relativeVelocity.magnitude * Vector3.Dot(coll.contacts[num].normal, vector3.normalized);
 				OnMeshForce(point, Mathf.Clamp01(single / maxCollPower));
 				num = num + 1;
 			}
