@@ -210,7 +210,7 @@ public static class Host
 		motor.wheels = new[] { "FL", "FR", "RL", "RR" }.Select(n => new Wheels { collider = Child(car, n).AddComponent<WheelCollider>(), steerWheel = n[0] == 'F', driveWheel = n[0] == 'R' }).ToArray();
 		GameObject body = Child(car, "Body");
 		Vector3[] normals = Enumerable.Repeat(Vector3.up, 4).ToArray();
-		Mesh mesh = new Mesh { name = "Body", vertices = new[] { Vector3.forward, -Vector3.forward, Vector3.right, -Vector3.right }, normals = normals };
+		Mesh mesh = new Mesh { name = "Body", vertices = new[] { new Vector3(0, 0, 1), new Vector3(0, 0, -1), new Vector3(1, 0, 0), new Vector3(-1, 0, 0) }, normals = normals };
 		body.AddComponent<MeshFilter>().sharedMesh = mesh;
 		body.AddComponent<carRepair>().sourceMesh = mesh;
 		car.AddComponent<carDamage>().meshes = new[] { body.GetComponent<MeshFilter>() };

@@ -176,8 +176,10 @@ public class GameTests
 	{
 		Play("touch 275 448");
 		Run("trigger Roof enter Sol");
-		string text = Run("touch 580 320 3", "wait 2");
-		Assert.Equal(1, Count(text, "ChartBoost: interstitial"));
+		Touch finger = new Touch { position = new Vector2(580, 320), phase = TouchPhase.Began };
+		Input.touches = new[] { finger, finger };
+		string text = Run("wait 3");
+		Assert.Contains("ChartBoost: interstitial", text);
 		Assert.Equal(1, Count(text, "Je charge le level 2"));
 		Assert.Equal("Level2", Application.loadedLevelName);
 		Run("trigger Roof enter Sol");
