@@ -18,16 +18,16 @@ public class BT_Play : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		Color color = ((Component)this).guiTexture.color;
+		Color color = guiTexture.color;
 		color.a = 1f;
-		((Component)this).guiTexture.color = color;
+		guiTexture.color = color;
 		// The mouse path loads on every frame the button is held; touch loads only when a touch
 		// begins.
-		if (Input.GetMouseButton(0) && ((GUIElement)((Component)this).guiTexture).HitTest(Input.mousePosition))
+		if (Input.GetMouseButton(0) && guiTexture.HitTest(Input.mousePosition))
 		{
-			Color pressedColor = ((Component)this).guiTexture.color;
+			Color pressedColor = guiTexture.color;
 			pressedColor.a = 0.1f;
-			((Component)this).guiTexture.color = pressedColor;
+			guiTexture.color = pressedColor;
 			ChargeScene(SceneToLoad);
 		}
 		int i = 0;
@@ -35,11 +35,11 @@ public class BT_Play : MonoBehaviour
 		int count = touches.Length;
 		while (i < count)
 		{
-			if (((GUIElement)((Component)this).guiTexture).HitTest((Vector3)touches[i].position) && touches[i].phase == TouchPhase.Began)
+			if (guiTexture.HitTest(touches[i].position) && touches[i].phase == TouchPhase.Began)
 			{
-				Color touchColor = ((Component)this).guiTexture.color;
+				Color touchColor = guiTexture.color;
 				touchColor.a = 0.1f;
-				((Component)this).guiTexture.color = touchColor;
+				guiTexture.color = touchColor;
 				ChargeScene(SceneToLoad);
 			}
 			i++;

@@ -13,9 +13,9 @@ public class BrakeBt : MonoBehaviour
 	public virtual void Update()
 	{
 		brake = 0;
-		Color color = ((Component)this).guiTexture.color;
+		Color color = guiTexture.color;
 		color.a = 0.2f;
-		((Component)this).guiTexture.color = color;
+		guiTexture.color = color;
 		// On Android and iPhone only touches count, in any phase, so a held finger keeps braking;
 		// elsewhere a held left mouse button does.
 		if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
@@ -25,21 +25,21 @@ public class BrakeBt : MonoBehaviour
 			int count = touches.Length;
 			while (i < count)
 			{
-				if (((GUIElement)((Component)this).guiTexture).HitTest((Vector3)touches[i].position))
+				if (guiTexture.HitTest(touches[i].position))
 				{
-					Color touchColor = ((Component)this).guiTexture.color;
+					Color touchColor = guiTexture.color;
 					touchColor.a = 0.35f;
-					((Component)this).guiTexture.color = touchColor;
+					guiTexture.color = touchColor;
 					brake = 1;
 				}
 				i++;
 			}
 		}
-		else if (Input.GetMouseButton(0) && ((GUIElement)((Component)this).guiTexture).HitTest(Input.mousePosition))
+		else if (Input.GetMouseButton(0) && guiTexture.HitTest(Input.mousePosition))
 		{
-			Color pressedColor = ((Component)this).guiTexture.color;
+			Color pressedColor = guiTexture.color;
 			pressedColor.a = 0.35f;
-			((Component)this).guiTexture.color = pressedColor;
+			guiTexture.color = pressedColor;
 			brake = 1;
 		}
 	}

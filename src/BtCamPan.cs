@@ -17,9 +17,9 @@ public class BtCamPan : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		Color color = ((Component)this).guiTexture.color;
+		Color color = guiTexture.color;
 		color.a = 0.2f;
-		((Component)this).guiTexture.color = color;
+		guiTexture.color = color;
 		// Touches call switchTo every frame they are held, while the mouse calls it only on the
 		// press frame.
 		if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
@@ -29,21 +29,21 @@ public class BtCamPan : MonoBehaviour
 			int count = touches.Length;
 			while (i < count)
 			{
-				if (((GUIElement)((Component)this).guiTexture).HitTest((Vector3)touches[i].position))
+				if (guiTexture.HitTest(touches[i].position))
 				{
-					Color touchColor = ((Component)this).guiTexture.color;
+					Color touchColor = guiTexture.color;
 					touchColor.a = 0.35f;
-					((Component)this).guiTexture.color = touchColor;
+					guiTexture.color = touchColor;
 					camScript.switchTo(direction);
 				}
 				i++;
 			}
 		}
-		else if (Input.GetMouseButtonDown(0) && ((GUIElement)((Component)this).guiTexture).HitTest(Input.mousePosition))
+		else if (Input.GetMouseButtonDown(0) && guiTexture.HitTest(Input.mousePosition))
 		{
-			Color pressedColor = ((Component)this).guiTexture.color;
+			Color pressedColor = guiTexture.color;
 			pressedColor.a = 0.35f;
-			((Component)this).guiTexture.color = pressedColor;
+			guiTexture.color = pressedColor;
 			camScript.switchTo(direction);
 		}
 	}

@@ -16,15 +16,15 @@ public class Bt_Restart : MonoBehaviour
 
 	public virtual void Update()
 	{
-		Color color = ((Component)this).guiTexture.color;
+		Color color = guiTexture.color;
 		color.a = 1f;
-		((Component)this).guiTexture.color = color;
+		guiTexture.color = color;
 		// Mouse clicks skip the interstitial that touches show.
-		if (Input.GetMouseButton(0) && ((GUIElement)((Component)this).guiTexture).HitTest(Input.mousePosition))
+		if (Input.GetMouseButton(0) && guiTexture.HitTest(Input.mousePosition))
 		{
-			Color pressedColor = ((Component)this).guiTexture.color;
+			Color pressedColor = guiTexture.color;
 			pressedColor.a = 0.1f;
-			((Component)this).guiTexture.color = pressedColor;
+			guiTexture.color = pressedColor;
 			ChargeScene();
 		}
 		int i = 0;
@@ -32,12 +32,12 @@ public class Bt_Restart : MonoBehaviour
 		int count = touches.Length;
 		while (i < count)
 		{
-			if (((GUIElement)((Component)this).guiTexture).HitTest((Vector3)touches[i].position) && touches[i].phase == TouchPhase.Began)
+			if (guiTexture.HitTest(touches[i].position) && touches[i].phase == TouchPhase.Began)
 			{
-				ChartBoostAndroid.showInterstitial((string)null);
-				Color touchColor = ((Component)this).guiTexture.color;
+				ChartBoostAndroid.showInterstitial(null);
+				Color touchColor = guiTexture.color;
 				touchColor.a = 0.1f;
-				((Component)this).guiTexture.color = touchColor;
+				guiTexture.color = touchColor;
 				ChargeScene();
 			}
 			i++;

@@ -19,20 +19,20 @@ public class HomeSimple : MonoBehaviour
 		int count = touches.Length;
 		while (i < count)
 		{
-			if (((GUIElement)((Component)this).guiTexture).HitTest((Vector3)touches[i].position) && touches[i].phase == TouchPhase.Began)
+			if (guiTexture.HitTest(touches[i].position) && touches[i].phase == TouchPhase.Began)
 			{
-				Color touchColor = ((Component)this).guiTexture.color;
+				Color touchColor = guiTexture.color;
 				touchColor.a = 0.2f;
-				((Component)this).guiTexture.color = touchColor;
+				guiTexture.color = touchColor;
 				RestartGame();
 			}
 			i++;
 		}
-		if (Input.GetMouseButtonDown(0) && ((GUIElement)((Component)this).guiTexture).HitTest(Input.mousePosition))
+		if (Input.GetMouseButtonDown(0) && guiTexture.HitTest(Input.mousePosition))
 		{
-			Color pressedColor = ((Component)this).guiTexture.color;
+			Color pressedColor = guiTexture.color;
 			pressedColor.a = 0.2f;
-			((Component)this).guiTexture.color = pressedColor;
+			guiTexture.color = pressedColor;
 			RestartGame();
 		}
 	}

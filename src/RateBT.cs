@@ -18,19 +18,19 @@ public class RateBT : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		Color color = ((Component)this).guiTexture.color;
+		Color color = guiTexture.color;
 		color.a = 1f;
-		((Component)this).guiTexture.color = color;
+		guiTexture.color = color;
 		int i = 0;
 		Touch[] touches = Input.touches;
 		int count = touches.Length;
 		while (i < count)
 		{
-			if (((GUIElement)((Component)this).guiTexture).HitTest((Vector3)touches[i].position) && touches[i].phase == TouchPhase.Began)
+			if (guiTexture.HitTest(touches[i].position) && touches[i].phase == TouchPhase.Began)
 			{
-				Color touchColor = ((Component)this).guiTexture.color;
+				Color touchColor = guiTexture.color;
 				touchColor.a = 0.2f;
-				((Component)this).guiTexture.color = touchColor;
+				guiTexture.color = touchColor;
 				if (!hasclicked)
 				{
 					hasclicked = true;

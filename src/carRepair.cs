@@ -21,12 +21,12 @@ public class carRepair : MonoBehaviour
 	{
 		// Editing mesh, not sharedMesh, gives this object its own copy, so other users of the mesh
 		// are not morphed.
-		currentMesh = ((MeshFilter)((Component)this).GetComponent(typeof(MeshFilter))).mesh;
+		currentMesh = ((MeshFilter)GetComponent(typeof(MeshFilter))).mesh;
 		meshLength = currentMesh.vertexCount;
 		// The morph pairs vertices by index, so both meshes need the same vertex count and order.
 		if (meshLength != sourceMesh.vertexCount)
 		{
-			Debug.Log((object)"Are you sure that your mesh filters are ready to morph?");
+			Debug.Log("Are you sure that your mesh filters are ready to morph?");
 		}
 	}
 
