@@ -21,14 +21,11 @@ public class DotMaker : MonoBehaviour {
 				Touch t = touches[i];
 				if(guiTexture.HitTest(t.position))
 				{
-					float pressedAlpha = 0.35f;
 					Color color = guiTexture.color;
-					float newAlpha;
 					// Alpha is set to 0.35 and nothing here resets it, so the button stays faded
 					// after the first press.
-					color.a = (newAlpha = pressedAlpha);
-					Color newColor;
-					guiTexture.color = (newColor = color);
+					color.a = 0.35f;
+					guiTexture.color = color;
 					sortie.updateGUI();
 				}
 				i++;
@@ -37,12 +34,9 @@ public class DotMaker : MonoBehaviour {
 		else
 			if(Input.GetMouseButtonUp(0)&&guiTexture.HitTest(Input.mousePosition))
 			{
-				float pressedAlpha = 0.35f;
 				Color color = guiTexture.color;
-				float newAlpha;
-				color.a = (newAlpha = pressedAlpha);
-				Color newColor;
-				guiTexture.color = (newColor = color);
+				color.a = 0.35f;
+				guiTexture.color = color;
 				sortie.updateGUI();
 			}
 	}

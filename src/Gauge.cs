@@ -20,12 +20,9 @@ public class Gauge : MonoBehaviour {
 		gazolineleft = carscript.gazoline;
 		// Width in pixels equals fuel times the factor, so 50 fuel on a 960 screen draws 100
 		// pixels wide.
-		float size = gazolineleft * newScale;
 		Rect rect = guiTexture.pixelInset;
-		float newWidth;
-		rect.width = (newWidth = size);
-		Rect newInset;
-		this.guiTexture.pixelInset = (newInset = rect);
+		rect.width = gazolineleft * newScale;
+		guiTexture.pixelInset = rect;
 	}
 	public virtual void Main() {
 	}

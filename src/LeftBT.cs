@@ -8,12 +8,9 @@ public class LeftBT : MonoBehaviour {
 		// State is reset every frame before checking input, so left is 1 only while a touch or the
 		// mouse button is held over the button.
 		left = 0;
-		float idleAlpha = 0.2f;
 		Color color = guiTexture.color;
-		float newAlpha;
-		color.a = (newAlpha = idleAlpha);
-		Color newColor;
-		guiTexture.color = (newColor = color);
+		color.a = 0.2f;
+		guiTexture.color = color;
 		// On touch devices any touch over the texture counts; elsewhere the left mouse button must
 		// be held over it. Pressed alpha 0.35 replaces the idle 0.2 for that frame.
 		if((Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android))
@@ -26,12 +23,9 @@ public class LeftBT : MonoBehaviour {
 				Touch touch = touches[i];
 				if(guiTexture.HitTest(touch.position))
 				{
-					float pressedAlpha = 0.35f;
 					Color pressedColor = guiTexture.color;
-					float appliedAlpha;
-					pressedColor.a = (appliedAlpha = pressedAlpha);
-					Color appliedColor;
-					guiTexture.color = (appliedColor = pressedColor);
+					pressedColor.a = 0.35f;
+					guiTexture.color = pressedColor;
 					left = 1;
 				}
 				i++;
@@ -40,12 +34,9 @@ public class LeftBT : MonoBehaviour {
 		else
 			if(Input.GetMouseButton(0)&&guiTexture.HitTest(Input.mousePosition))
 			{
-				float pressedAlpha = 0.35f;
 				Color pressedColor = guiTexture.color;
-				float appliedAlpha;
-				pressedColor.a = (appliedAlpha = pressedAlpha);
-				Color appliedColor;
-				guiTexture.color = (appliedColor = pressedColor);
+				pressedColor.a = 0.35f;
+				guiTexture.color = pressedColor;
 				left = 1;
 			}
 	}

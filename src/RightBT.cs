@@ -9,10 +9,9 @@ public class RightBT : MonoBehaviour {
         right = 0;
 
     // The idle alpha is set first so the button fades back once it is no longer touched.
-    float M_C_alp = 0.2F;
-Color myc_alp = guiTexture.color;
- myc_alp.a = M_C_alp;
- guiTexture.color = myc_alp;
+    Color color = guiTexture.color;
+    color.a = 0.2F;
+    guiTexture.color = color;
 
 
         if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
