@@ -52,7 +52,7 @@ public class BT_Play : MonoBehaviour
 	/// </summary>
 	public virtual void ChargeScene(string levelToLoad)
 	{
-		Debug.Log((object)Boo.Lang.Runtime.RuntimeServices.op_Addition("Chargement sCENE ", SceneToLoad));
+		Debug.Log("Chargement sCENE " + SceneToLoad);
 		// Resets time scale, so the next scene does not start stopped if time was slowed or
 		// paused.
 		Time.timeScale = 1f;

@@ -60,8 +60,8 @@ public class Bt_Restart : MonoBehaviour
 			else
 			{
 				// Builds the scene name, e.g. currentLevel 7 gives "Level7".
-				text = Boo.Lang.Runtime.RuntimeServices.op_Addition("Level", (object)GameManager.currentLevel);
-				Debug.Log((object)Boo.Lang.Runtime.RuntimeServices.op_Addition("Je charge le level ", (object)GameManager.currentLevel));
+				text = "Level" + GameManager.currentLevel;
+				Debug.Log("Je charge le level " + GameManager.currentLevel);
 			}
 			// Time scale is reset, so the loaded scene does not start stopped.
 			Time.timeScale = 1f;

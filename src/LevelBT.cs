@@ -1,5 +1,5 @@
 using UnityEngine; using UnityScript; using Boo.Lang; using System; using System.Collections;
-using Boo.Lang.Runtime; using UnityScript.Lang; using Holoville.HOTween;
+using UnityScript.Lang; using Holoville.HOTween;
 [System.Serializable]
 public class LevelBT : MonoBehaviour {
 	public int x;
@@ -36,7 +36,7 @@ public class LevelBT : MonoBehaviour {
 						// Buttons are told apart only by the hit object's name; any other name is
 						// parsed as a level number.
 						if(hit.collider.gameObject.name == "Start")
-							Application.LoadLevel(RuntimeServices.op_Addition("Level", GameManager.levelCount));
+							Application.LoadLevel("Level" + GameManager.levelCount);
 						else
 							if(hit.collider.gameObject.name == "plus")
 							{
@@ -52,7 +52,7 @@ public class LevelBT : MonoBehaviour {
 							else
 							{
 								GameManager.levelCount = UnityBuiltins.parseInt(hit.collider.gameObject.name);
-								Debug.Log(RuntimeServices.op_Addition(string.Empty, GameManager.score[UnityBuiltins.parseInt(hit.collider.gameObject.name) - 1]));
+								Debug.Log(GameManager.score[UnityBuiltins.parseInt(hit.collider.gameObject.name) - 1]);
 							}
 					}
 				}

@@ -23,26 +23,24 @@ public class MenuCreator : MonoBehaviour
 	public virtual void createGridMenu(float largeurBT, float hauteurBT, float nbCol, float nbBt, float bx, float by, float page)
 	{
 		int columns = (int)nbCol;
-		for (uint index = 0u; (int)index < nbBt; index = (uint)((int)index + 1))
+		for (int index = 0; index < nbBt; index++)
 		{
 			// Column is index mod columns and row is index / columns, e.g. index 7 with 5 columns
 			// gives x = bx + 28, y = by - 20.
-			float posX = bx + largeurBT * (float)((int)((long)(int)index % (long)columns));
-			float posY = by - hauteurBT * (float)Mathf.RoundToInt((float)((long)(int)index / (long)columns));
-			GameObject container = null;
-			container = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("BtContainer"), new Vector3(posX, posY, 0f), Quaternion.identity);
+			float posX = bx + largeurBT * (index % columns);
+			float posY = by - hauteurBT * Mathf.RoundToInt(index / columns);
+			GameObject container = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("BtContainer"), new Vector3(posX, posY, 0f), Quaternion.identity);
 			// Level number is index + 1 + page, e.g. index 0 on page 10 gives 11; arrays are read
 			// at levelNumber - 1.
-			double levelNumber = (double)((int)index + 1) + (double)page;
+			double levelNumber = index + 1 + page;
 			string text = levelNumber.ToString();
 			// The container is named after its level, so the Find paths below reach only this
 			// button's children.
 			container.name = text;
-			TextMesh[] componentsInChildren = container.GetComponentsInChildren<TextMesh>();
 			TextMesh levelText = null;
 			TextMesh scoreText = null;
 			int i = 0;
-			TextMesh[] texts = componentsInChildren;
+			TextMesh[] texts = container.GetComponentsInChildren<TextMesh>();
 			int count = texts.Length;
 			while (i < count)
 			{
@@ -57,10 +55,10 @@ public class MenuCreator : MonoBehaviour
 				}
 				i++;
 			}
-			GameObject lockedObject = GameObject.Find(Boo.Lang.Runtime.RuntimeServices.op_Addition(text, "/Locked"));
+			GameObject lockedObject = GameObject.Find(text + "/Locked");
 			// A value above 0 in GameManager.level marks the level unlocked; the same value picks
 			// the stars texture below.
-			if (GameManager.level[(int)(levelNumber - 1.0)] > 0)
+			if (GameManager.level[(int)levelNumber - 1] > 0)
 			{
 				lockedObject.gameObject.SetActive(false);
 				levelText.gameObject.SetActive(true);
@@ -69,14 +67,14 @@ public class MenuCreator : MonoBehaviour
 			{
 				levelText.gameObject.SetActive(false);
 			}
-			GameObject baseObject = GameObject.Find(Boo.Lang.Runtime.RuntimeServices.op_Addition(text, "/BtBase"));
+			GameObject baseObject = GameObject.Find(text + "/BtBase");
 			// The base is renamed to the level number, so later Finds on the same path no longer
 			// match it.
 			baseObject.name = text;
-			GameObject starsObject = GameObject.Find(Boo.Lang.Runtime.RuntimeServices.op_Addition(text, "/Stars"));
-			starsObject.renderer.material.mainTexture = Resources.Load(Boo.Lang.Runtime.RuntimeServices.op_Addition("stars_", (object)GameManager.level[(int)(levelNumber - 1.0)])) as Texture;
-			levelText.text = ((double)(int)index + 1.0 + (double)page).ToString();
-			scoreText.text = GameManager.score[(int)(levelNumber - 1.0)].ToString();
+			GameObject starsObject = GameObject.Find(text + "/Stars");
+			starsObject.renderer.material.mainTexture = Resources.Load("stars_" + GameManager.level[(int)levelNumber - 1]) as Texture;
+			levelText.text = text;
+			scoreText.text = GameManager.score[(int)levelNumber - 1].ToString();
 		}
 	}
 

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -31,7 +30,7 @@ public class TextGui : MonoBehaviour
 	{
 		// Appends one line "position#rotation" of the car to the log, then drops a gate at that
 		// same pose.
-		stringToEdit = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(stringToEdit, "\n"), (object)((Component)car).transform.position), "#"), (object)((Component)car).transform.rotation);
+		stringToEdit = stringToEdit + "\n" + car.position + "#" + car.rotation;
 		createGate();
 	}
 
