@@ -25,9 +25,9 @@ public class RoofCollide : MonoBehaviour {
 
                 // The effect prefab is loaded by name from a Resources folder and spawned at the
                 // roof.
-                GameObject cop = (GameObject)Resources.Load("CFX2_Blood_Add");
-                GameObject dialogBox= (GameObject)GameObject.Instantiate(cop);
-                dialogBox.transform.position = transform.position;
+                GameObject effectPrefab = (GameObject)Resources.Load("CFX2_Blood_Add");
+                GameObject effect = (GameObject)GameObject.Instantiate(effectPrefab);
+                effect.transform.position = transform.position;
 
             }
         }

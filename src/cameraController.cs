@@ -58,22 +58,22 @@ public class cameraController : MonoBehaviour
 	public virtual void LateUpdate()
 	{
 		// Trailing distance grows with speed: carSpeed 20 with distance 10 gives 20.
-		float num = carScript.carSpeed / 2f + distance;
-		float y = target.eulerAngles.y;
-		float num2 = target.position.y + height;
-		float y2 = transform.eulerAngles.y;
-		float num3 = transform.position.y;
+		float currentDistance = carScript.carSpeed / 2f + distance;
+		float wantedRotationAngle = target.eulerAngles.y;
+		float wantedHeight = target.position.y + height;
+		float currentRotationAngle = transform.eulerAngles.y;
+		float currentHeight = transform.position.y;
 		// Only yaw follows the car; at rotationDamping 3 and 60 fps each frame closes about 5% of
 		// the gap.
-		y2 = Mathf.LerpAngle(y2, y, rotationDamping * Time.deltaTime);
-		num3 = Mathf.Lerp(num3, num2, heightDamping * Time.deltaTime);
-		Quaternion rotation = Quaternion.Euler((float)0, y2, (float)0);
+		currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, rotationDamping * Time.deltaTime);
+		currentHeight = Mathf.Lerp(currentHeight, wantedHeight, heightDamping * Time.deltaTime);
+		Quaternion rotation = Quaternion.Euler(0f, currentRotationAngle, 0f);
 		transform.position = target.position;
 		// Pulled back along a yaw-only rotation, so car pitch or roll never tilts the offset.
-		transform.position = transform.position - rotation * Vector3.forward * num;
+		transform.position = transform.position - rotation * Vector3.forward * currentDistance;
 		Vector3 position = transform.position;
 		// Height is replaced after the horizontal placement so it lags separately from heading.
-		position.y = num3;
+		position.y = currentHeight;
 		transform.position = position;
 		// Must come last, after the final position is set.
 		transform.LookAt(target);

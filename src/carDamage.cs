@@ -40,11 +40,11 @@ public class carDamage : MonoBehaviour
 			{
 				Vector3 point = coll.contacts[num].point;
 				Vector3 relativeVelocity = coll.relativeVelocity;
-				Vector3 vector3 = transform.position - point;
+				Vector3 toCar = transform.position - point;
 				// Relative speed times the cosine between contact normal and car direction; 25
 				// head-on over maxCollPower 50 gives 0.5.
-				float single = relativeVelocity.magnitude * Vector3.Dot(coll.contacts[num].normal, vector3.normalized);
-				OnMeshForce(point, Mathf.Clamp01(single / maxCollPower));
+				float collPower = relativeVelocity.magnitude * Vector3.Dot(coll.contacts[num].normal, toCar.normalized);
+				OnMeshForce(point, Mathf.Clamp01(collPower / maxCollPower));
 				num = num + 1;
 			}
 		}
@@ -72,21 +72,21 @@ public class carDamage : MonoBehaviour
 			while (num1 < length1)
 			{
 				// This object's scale, then the mesh transform, gives the vertex's world position.
-				Vector3 vector3 = Vector3.Scale(vertices[num1], transform.localScale);
-				Vector3 position = meshes[num].transform.position + meshes[num].transform.rotation * vector3;
-				Vector3 vector31 = position - originPos;
-				Vector3 position1 = transform.position - position;
+				Vector3 scaledVertex = Vector3.Scale(vertices[num1], transform.localScale);
+				Vector3 position = meshes[num].transform.position + meshes[num].transform.rotation * scaledVertex;
+				Vector3 fromOrigin = position - originPos;
+				Vector3 toCar = transform.position - position;
 				// Flattened so dents push horizontally toward the car.
-				position1.y = (float)0;
-				if (vector31.sqrMagnitude < sqrDestRange)
+				toCar.y = 0f;
+				if (fromOrigin.sqrMagnitude < sqrDestRange)
 				{
-					float single = Mathf.Clamp01(vector31.sqrMagnitude / sqrDestRange);
+					float distanceRatio = Mathf.Clamp01(fromOrigin.sqrMagnitude / sqrDestRange);
 					// Falloff is linear in squared distance: 0.35 away gives 0.25, so force 1
 					// moves 0.75 × 0.6 = 0.45.
-					float single1 = force * ((float)1 - single) * maxDamage;
-					Vector3 vector32 = Vector3.Slerp(vector31, position1, dirManipulator).normalized * single1;
+					float damage = force * (1f - distanceRatio) * maxDamage;
+					Vector3 dent = Vector3.Slerp(fromOrigin, toCar, dirManipulator).normalized * damage;
 					// Offset turned back into local space before adding.
-					vertices[num1] = vertices[num1] + Quaternion.Inverse(transform.rotation) * vector32;
+					vertices[num1] = vertices[num1] + Quaternion.Inverse(transform.rotation) * dent;
 				}
 				num1 = num1 + 1;
 			}
