@@ -6,7 +6,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Each job through the example host's scenes, with the input a user gives.</summary>
+/// <summary>Each part of the game played through the example host's scenes, with the input a user gives.</summary>
 public class GameTests
 {
 	readonly StringWriter output = new StringWriter();
