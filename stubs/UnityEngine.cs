@@ -195,12 +195,9 @@ namespace UnityEngine
 		public Transform transform => gameObject.transform;
 		public override string name { get => gameObject.name; set => gameObject.name = value; }
 		public string tag { get => gameObject.tag; set => gameObject.tag = value; }
-		public Collider collider => gameObject.collider;
-		public Renderer renderer => gameObject.renderer;
 		public Rigidbody rigidbody => gameObject.rigidbody;
 		public GUITexture guiTexture => gameObject.guiTexture;
 		public Component GetComponent(Type type) => gameObject.GetComponent(type);
-		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 		internal Component Clone() => (Component)MemberwiseClone();
 	}
 
