@@ -11,9 +11,9 @@ public class ResetCar : MonoBehaviour {
         if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
         {
             foreach(Touch t in Input.touches) {
-                // Any touch over the button counts, including held ones, so the reset repeats
+                // Only a touch that begins over the button counts, so the reset runs once, not
                 // every frame while touched.
-                if (guiTexture.HitTest(t.position)) {
+                if (t.phase == TouchPhase.Began && guiTexture.HitTest(t.position)) {
 
                     
                     Color myc = guiTexture.color;
@@ -23,7 +23,7 @@ public class ResetCar : MonoBehaviour {
                 }
             }
         }
-        else if (Input.GetMouseButton(0) && guiTexture.HitTest(Input.mousePosition))
+        else if (Input.GetMouseButtonDown(0) && guiTexture.HitTest(Input.mousePosition))
         { 
         
             

@@ -125,7 +125,7 @@ public class GameTests
 		Run("platform WindowsPlayer", "touch 910 590");
 		Assert.Equal(Vector3.zero, Find("player").transform.position);
 		Run("mouse 910 590 2");
-		Assert.Equal(new Vector3(0, 6, 0), Find("player").transform.position);
+		Assert.Equal(new Vector3(0, 3, 0), Find("player").transform.position);
 	}
 
 	[Fact]
@@ -205,7 +205,7 @@ public class GameTests
 		Play();
 		Transform car = Find("player").transform;
 		car.rotation = Quaternion.Euler(0, 0, 90);
-		Run("touch 910 590");
+		Run("touch 910 590 5");
 		Assert.Equal(Vector3.zero, car.eulerAngles);
 		Assert.Equal(new Vector3(0, 3, 0), car.position);
 	}
