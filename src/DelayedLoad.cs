@@ -14,7 +14,7 @@ public class DelayedLoad : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator Start()
 	{
-		yield return (object)1.5f;
+		yield return new WaitForSeconds(1.5f);
 		Application.LoadLevel(GameManager.levelToLoad);
 	}
 

@@ -38,7 +38,7 @@ namespace UnityEngine
 			return go;
 		}
 
-		/// <summary>One frame: the pending scene load, new Starts, Update, one step of each coroutine, LateUpdate, OnGUI.</summary>
+		/// <summary>One frame: the pending scene load, new Starts, Update, one step of each coroutine not waiting, LateUpdate, OnGUI.</summary>
 		public static void Frame()
 		{
 			LoadPending();
@@ -81,6 +81,7 @@ namespace UnityEngine
 
 		static bool Step(IEnumerator routine)
 		{
+			if (routine.Current is WaitForSeconds wait && (wait.seconds -= Time.deltaTime) > 0) return true;
 			try { return routine.MoveNext(); }
 			catch (Exception e) { Print(e); return false; }
 		}
@@ -261,6 +262,13 @@ namespace UnityEngine
 	{
 		public static float timeScale = 1;
 		public static float deltaTime => timeScale / 60f;
+	}
+
+	/// <summary>A coroutine that yields this resumes once that many seconds of game time have passed.</summary>
+	public sealed class WaitForSeconds
+	{
+		internal float seconds;
+		public WaitForSeconds(float seconds) => this.seconds = seconds;
 	}
 
 	public static class Screen

@@ -31,12 +31,12 @@ public class GameTests
 	static int Count(string text, string part) => Regex.Matches(text, Regex.Escape(part)).Count;
 
 	/// <summary>Home, Play, the level-select screen, a level picked by touch, then Start.</summary>
-	string Play(string levelTouch = "touch 96 448") => Run("touch 480 320", "wait 2", levelTouch, "touch 480 77", "wait 1");
+	string Play(string levelTouch = "touch 96 448") => Run("touch 480 320", "wait 92", levelTouch, "touch 480 77", "wait 1");
 
 	[Fact]
 	public void PlayGoesThroughLoadingToLevelSelectWithTheClickSound()
 	{
-		string text = Run("touch 480 320", "wait 2");
+		string text = Run("touch 480 320", "wait 92");
 		Assert.Matches("Sound plays: Play[\\s\\S]*Scene loaded: loading[\\s\\S]*Scene loaded: LevelSelect", text);
 		Assert.Equal("LevelSelect", Application.loadedLevelName);
 	}
@@ -44,7 +44,7 @@ public class GameTests
 	[Fact]
 	public void LevelSelectShowsThirtyButtonsWithLevelOneUnlocked()
 	{
-		Run("touch 480 320", "wait 2");
+		Run("touch 480 320", "wait 92");
 		for (int level = 1; level <= 30; level++)
 		{
 			Transform button = Find(level.ToString()).transform;
@@ -60,7 +60,7 @@ public class GameTests
 		Assert.Contains("Scene loaded: Level2", Play("touch 275 448"));
 		Assert.Equal(2, GameManager.levelCount);
 		Host.Start();
-		Run("touch 480 320", "wait 2", "touch 736 77", "wait 10");
+		Run("touch 480 320", "wait 92", "touch 736 77", "wait 10");
 		float x = Find("Panel").transform.position.x;
 		Assert.InRange(x, -799, -1);
 		Run("wait 50");
@@ -73,7 +73,7 @@ public class GameTests
 	public void PickingALevelLogsItsOwnScore()
 	{
 		GameManager.score[29] = 7;
-		string text = Run("touch 480 320", "wait 2", "touch 3117 192");
+		string text = Run("touch 480 320", "wait 92", "touch 3117 192");
 		GameManager.score[29] = 0;
 		Assert.Equal(30, GameManager.levelCount);
 		Assert.Contains("7", text);
@@ -150,7 +150,7 @@ public class GameTests
 		Run("touch 480 590");
 		Assert.Equal(0, Time.timeScale);
 		Assert.True(Find("PausePanel").activeSelf);
-		Assert.Contains("Scene loaded: Home", Run("touch 380 320", "wait 2"));
+		Assert.Contains("Scene loaded: Home", Run("touch 380 320", "wait 92"));
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(LevelManager.gameStarted);
 	}
@@ -178,12 +178,12 @@ public class GameTests
 		Run("trigger Roof enter Sol");
 		Touch finger = new Touch { position = new Vector2(580, 320), phase = TouchPhase.Began };
 		Input.touches = new[] { finger, finger };
-		string text = Run("wait 3");
+		string text = Run("wait 93");
 		Assert.Contains("ChartBoost: interstitial", text);
 		Assert.Equal(1, Count(text, "Je charge le level 2"));
 		Assert.Equal("Level2", Application.loadedLevelName);
 		Run("trigger Roof enter Sol");
-		text = Run("mouse 580 320 3", "wait 2");
+		text = Run("mouse 580 320 3", "wait 92");
 		Assert.DoesNotContain("ChartBoost", text);
 		Assert.Contains("Scene loaded: Level2", text);
 	}
@@ -193,9 +193,9 @@ public class GameTests
 	{
 		Play();
 		GameManager.currentLevel = 31;
-		Run("trigger Roof enter Sol", "touch 580 320", "wait 2");
+		Run("trigger Roof enter Sol", "touch 580 320", "wait 92");
 		Assert.Equal("EndGame", Application.loadedLevelName);
-		Run("touch 480 320", "wait 2");
+		Run("touch 480 320", "wait 92");
 		Assert.Equal("Home", Application.loadedLevelName);
 	}
 
