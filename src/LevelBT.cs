@@ -27,9 +27,15 @@ public class LevelBT : MonoBehaviour {
 		{Touch touch = default(Touch);
 		int i = 0;
 		Touch[] touches = Input.touches;
-		for (; i < touches.Length; ++i) {
-					touch = touches[i];
-					Ray ray = Camera.main.ScreenPointToRay(touch.position);
+		// With no finger down, a mouse press takes one pass at the mouse position.
+		int presses = touches.Length == 0 && Input.GetMouseButtonDown(0) ? 1 : touches.Length;
+		for (; i < presses; ++i) {
+					Vector3 position = Input.mousePosition;
+					if (i < touches.Length) {
+						touch = touches[i];
+						position = touch.position;
+					}
+					Ray ray = Camera.main.ScreenPointToRay(position);
 					RaycastHit hit = new RaycastHit();
 					if(Physics.Raycast(ray, out hit, 100))
 					{
